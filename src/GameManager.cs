@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour {
+	
+	public Collider coll;
+	
+	void Awake()
+	{
+	}
+	// Use this for initialization
+	void Start () {
+		
+		// Overwrites any collider assigned in the Inspector with this object's own.
+		coll = GetComponent<Collider>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if (Input.GetMouseButtonDown(0))
+		{
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			
+			RaycastHit hit;
+			
+			// Only this collider is tested, and only hits within 0.01 units of the ray origin
+			// count.
+			if ( coll.Raycast (ray, out hit, 0.01f ) )
+			{
+				Debug.Log(hit.collider.gameObject.name);
+			}
+		}
+	}
+}

@@ -84,8 +84,8 @@ public class Level {
 		intro.animals = new GameObject[] { level.Stag, level.Gorilla };
 		intro.animalBody = intro.animalSkin = level.Stag;
 		intro.otherBody = intro.otherSkin = level.Gorilla;
-		intro.animalTex = new Texture[] { level.Skin(level.Stag), Named<Texture>("WhiteStag"), Named<Texture>("SpottedStag") };
-		intro.otherTex = new Texture[] { level.Skin(level.Gorilla), Named<Texture>("MountainGorilla"), Named<Texture>("CongoGorilla") };
+		intro.animalTex = new Texture[] { Skin(level.Stag), Named<Texture>("WhiteStag"), Named<Texture>("SpottedStag") };
+		intro.otherTex = new Texture[] { Skin(level.Gorilla), Named<Texture>("MountainGorilla"), Named<Texture>("CongoGorilla") };
 		
 		LevelController controller = new GameObject("Level").AddComponent<LevelController>();
 		controller.mIntro = level.Briefing;
@@ -125,7 +125,7 @@ public class Level {
 		return animal;
 	}
 	
-	Texture Skin(GameObject animal)
+	static Texture Skin(GameObject animal)
 	{
 		return animal.GetComponent<SkinnedMeshRenderer>().material.mainTexture;
 	}
@@ -158,6 +158,7 @@ public class Level {
 		string[] words = action.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string verb = words.Length > 0 ? words[0] : "";
 		GameObject animal = FirstAnimal();
+		GameObject target = words.Length >= 3 ? Find(string.Join(" ", words, 1, words.Length - 2)) : null;
 		
 		if (verb == "tab" || verb == "i" || verb == "esc")
 		{
@@ -177,9 +178,9 @@ public class Level {
 			Hit(DontHit.GetComponent<Dont_Hit_Body>());
 			Engine.Frame(FrameSeconds, null);
 		}
-		else if (verb == "send" && words.Length >= 3 && Find(string.Join(" ", words, 1, words.Length - 2)) != null)
+		else if (verb == "send" && target != null)
 		{
-			Find(string.Join(" ", words, 1, words.Length - 2)).SendMessage(words[words.Length - 1]);
+			target.SendMessage(words[words.Length - 1]);
 			Engine.Frame(FrameSeconds, null);
 		}
 		else if (verb == "wait" && words.Length == 2 && int.TryParse(words[1], out int seconds) && seconds >= 0)

@@ -71,9 +71,7 @@ public class Level {
 		level.DontHit.AddComponent<CapsuleCollider>().center = new Vector3(0, 0, 30);
 		level.DontHit.AddComponent<Dont_Hit_Body>().LevelFail = level.LevelFail;
 		GameObject probe = new GameObject("Probe");
-		CapsuleCollider probeCollider = probe.AddComponent<CapsuleCollider>();
-		probeCollider.center = new Vector3(100, 100, 0.005f);
-		probeCollider.radius = 0.001f;
+		probe.AddComponent<CapsuleCollider>().center = new Vector3(100, 100, 20);
 		probe.AddComponent<GameManager>();
 		
 		level.Briefing = new GameObject("Briefing");

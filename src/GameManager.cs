@@ -23,9 +23,8 @@ public class GameManager : MonoBehaviour {
 			
 			RaycastHit hit;
 			
-			// Only this collider is tested, and only hits within 0.01 units of the ray origin
-			// count.
-			if ( coll.Raycast (ray, out hit, 0.01f ) )
+			// Only this collider is tested.
+			if ( coll.Raycast (ray, out hit, float.PositiveInfinity ) )
 			{
 				Debug.Log(hit.collider.gameObject.name);
 			}

@@ -5,7 +5,7 @@ public class Hit_Body : AS_BulletHiter {
 	
 	int hitCount = 0;
 
-    int maxhits = 0;
+    int maxHits = 0;
 
 
 	public bool headshot = false;
@@ -25,12 +25,12 @@ public class Hit_Body : AS_BulletHiter {
 
         if (RootObject.name.Substring(0, 4).Equals("STAG"))
         {
-            maxhits = 2;
+            maxHits = 2;
 
         }
         else
         {
-            maxhits = 4;
+            maxHits = 4;
         }
     }
     public override void OnHit (RaycastHit hit, AS_Bullet bullet)
@@ -44,9 +44,9 @@ public class Hit_Body : AS_BulletHiter {
 			RootObject.SendMessage ("Run");
 		} else {
 
-            maxhits--;
+            maxHits--;
 
-			if(maxhits <= 0){
+			if(maxHits <= 0){
 				RootObject.SendMessage("Death");
              
                

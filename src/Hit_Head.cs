@@ -3,7 +3,7 @@ using UnityEngine;
 [RequireComponent(typeof(CapsuleCollider))]
 public class Hit_Head : AS_BulletHiter {
 	
-	GameObject TimerLabel;
+	GameObject timerLabel;
 
     GameObject counterLabel;
 
@@ -15,7 +15,7 @@ public class Hit_Head : AS_BulletHiter {
 
     void Start()
     {
-        TimerLabel = GameObject.FindGameObjectWithTag("TimerLabel");
+        timerLabel = GameObject.FindGameObjectWithTag("TimerLabel");
         counterLabel = GameObject.FindGameObjectWithTag("CounterLabel");
 
         if (RootObject.name.Substring(0, 4).Equals("STAG"))
@@ -43,13 +43,13 @@ public class Hit_Head : AS_BulletHiter {
             }
 
             // Same kill bonus as Hit_Body: below 30 gains 30, and anything else becomes 59.
-            if (TimerLabel.GetComponent<timer>().Seconds < 30)
+            if (timerLabel.GetComponent<timer>().Seconds < 30)
             {
-                TimerLabel.GetComponent<timer>().Seconds = TimerLabel.GetComponent<timer>().Seconds + 30;
+                timerLabel.GetComponent<timer>().Seconds = timerLabel.GetComponent<timer>().Seconds + 30;
             }
             else
             {
-                TimerLabel.GetComponent<timer>().Seconds = 59;
+                timerLabel.GetComponent<timer>().Seconds = 59;
             }
         }
         else

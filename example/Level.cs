@@ -168,7 +168,7 @@ public class Level {
 		}
 		else if ((verb == "body" || verb == "head") && words.Length == 1 && animal != null)
 		{
-			Hit(verb == "body" ? (AS_BulletHiter)animal.GetComponent<Hit_Body>() : animal.GetComponent<Hit_Head>());
+			Hit(verb == "body" ? animal.GetComponent<Hit_Body>() : animal.GetComponent<Hit_Head>());
 			Engine.Frame(FrameSeconds, null);
 		}
 		else if (verb == "dont" && words.Length == 1)
